@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds the car's material, which ColorPicker paints with the chosen colour.
+/// </summary>
+public class ColorLoader : MonoBehaviour {
+  public Material mat;
+}
