@@ -129,7 +129,8 @@ public static class Program {
 				+ " | Select " + Shown (picker.Select.activeSelf) + ", video " + Shown (picker.video.activeSelf);
 		}
 		if (manage == null) {
-			return "scene " + levels[Application.loadedLevel] + " | DestroyBackground = " + PlayerPrefs.GetInt ("DestroyBackground");
+			return "scene " + levels[Application.loadedLevel] + " | DestroyBackground = " + PlayerPrefs.GetInt ("DestroyBackground")
+				+ " | timeScale " + Time.timeScale;
 		}
 		var clones = GameObject.scene.Where (o => o.name.EndsWith ("(Clone)")).Select (o => o.name + "@" + o.transform.position).ToList ();
 		return "shown: " + string.Join (" ", props.Where (p => p.activeSelf).Select (p => p.name))

@@ -255,6 +255,7 @@ public class GameManagment : MonoBehaviour {
 	/// Reloads the current scene, so Awake runs again with the same saved level.
 	/// </summary>
 	public void Retry(){
+		Time.timeScale = 1;
 		Application.LoadLevel (Application.loadedLevel);
 	
 	}
@@ -266,6 +267,7 @@ public class GameManagment : MonoBehaviour {
 		if (Input.GetKey ("escape")) {
 			// LoadLevel returns normally, so the flag on the next line is still saved before the
 			// new scene starts.
+			Time.timeScale = 1;
 			Application.LoadLevel ("StartScreen");
 			PlayerPrefs.SetInt("DestroyBackground", 1);
 		} 
@@ -277,6 +279,7 @@ public class GameManagment : MonoBehaviour {
 	/// </summary>
 	public void MainMenuBtn() {
 
+		Time.timeScale = 1;
 		Application.LoadLevel ("Loading");
 		PlayerPrefs.SetInt("DestroyBackground", 1);
 

@@ -13,8 +13,8 @@ public class PauseSetting : MonoBehaviour
 	
 	private void Start ()
 	{
-		// Time.timeScale survives scene loads, so a pause left at 0.01 by Restart or a menu button
-		// would otherwise carry into this scene.
+		// Time.timeScale survives scene loads, so a pause left at 0.01 by Restart would otherwise
+		// carry into this scene.
 		if(Time.timeScale != 1)
 		{
 			Time.timeScale = 1;
@@ -26,6 +26,7 @@ public class PauseSetting : MonoBehaviour
 	{
 		if (Input.GetKey("escape"))
 		{
+			Time.timeScale = 1f;
 			Application.LoadLevel("StartScreen");
 		}
 	}
@@ -36,6 +37,7 @@ public class PauseSetting : MonoBehaviour
 	}
 	public void MainMenuBtn()
 	{
+		Time.timeScale = 1f;
 		Application.LoadLevel("Loading");
 	}
 	

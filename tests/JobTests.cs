@@ -110,7 +110,11 @@ public class JobTests {
 		Run ("ADSUNLOCK=1", "Pause", "frame");
 		// 209.99 seconds are left, and the display truncates them.
 		Assert.Equal ((0.01f, true, "03:29"), (Time.timeScale, setting.pause.enabled, Program.Find<GameManage> ().timing.text));
-		Run ("Retry");
+		// A pause menu's button belongs to one script, and each starts time again for the next scene.
+		setting.MainMenuBtn ();
+		Assert.Equal (1f, Time.timeScale);
+		Run ("game", "pause");
+		Program.Find<GameManagment> ().Retry ();
 		Assert.Equal (1f, Time.timeScale);
 	}
 
@@ -154,12 +158,12 @@ public class JobTests {
 
 	[Fact]
 	public void EscapeLeavesForStartScreenAndTheMenuButtonForLoading () {
-		Run ("levelNumb=1", "game", "escape");
+		Run ("levelNumb=1", "game", "pause", "escape");
 		Assert.Equal (2, Printed ().Count (l => l == "LoadLevel StartScreen"));
-		Assert.Equal ("scene StartScreen | DestroyBackground = 1", Program.Describe ());
+		Assert.Equal ("scene StartScreen | DestroyBackground = 1 | timeScale 1", Program.Describe ());
 		PlayerPrefs.DeleteAll ();
-		Run ("levelNumb=1", "game", "MainMenuBtn");
+		Run ("levelNumb=1", "game", "Pause", "MainMenuBtn");
 		Assert.Equal (2, Printed ().Count (l => l == "LoadLevel Loading"));
-		Assert.Equal ("scene Loading | DestroyBackground = 1", Program.Describe ());
+		Assert.Equal ("scene Loading | DestroyBackground = 1 | timeScale 1", Program.Describe ());
 	}
 }
