@@ -11,10 +11,10 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 // Each test plays its words through the example, which does the engine's part, from a fresh start.
-public class JobTests {
+public class ScriptTests {
 	readonly StringWriter output = new StringWriter ();
 
-	public JobTests () {
+	public ScriptTests () {
 		PlayerPrefs.DeleteAll ();
 		Time.timeScale = 1;
 		Advertisement.ready = false;
